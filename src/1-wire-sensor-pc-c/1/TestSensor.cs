@@ -722,7 +722,7 @@ namespace _1W340
 
                 Model.DeviceModel device = IpDAL.GetDeviceModelByIp(TestIP.Text);
                 
-                string type = device.Tantoulist[Convert.ToInt32(device.Kongzhitantou)].TantouType;
+                string type = device.Tantoulist[this.cbokongzhi.SelectedIndex].TantouType;
                 bool b=false;
                 if (type == "DS18B20")
                     b = IpDAL.SetRelayInfo(device, 0, this.cbokongzhi.SelectedIndex, Convert.ToDouble(this.mtbbaoj.Text), Convert.ToDouble(this.mtbchizhi.Text));
@@ -852,7 +852,7 @@ namespace _1W340
                 }
             }
             int index = 0;
-            if (tantou.Tantouname.Contains("1"))
+            if (tantou.Tantouname.Contains("-1"))
             {
                 foreach (Model.TantouModel tt in tant1)
                 {
