@@ -199,6 +199,7 @@ namespace _1W340
             TestTempID.Items.Clear();
 
             cboFMidlist.Items.Clear();
+            cboSHProbeList.Items.Clear();
             btnFMset.Enabled = false;
             TestTbtnSave.Enabled = false;
             cbokongzhi.Items.Clear();
