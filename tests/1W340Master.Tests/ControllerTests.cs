@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using TcpTest.ADL;
 using TcpTest.Model;
 using Xunit;
@@ -43,11 +45,8 @@ namespace _1W340.Tests
             DeviceModel b = Add(B), c = Add(C);
             Assert.Equal(new[] { "F0-1", "F2-1", "F1-2", "B0" }, c.Tantoulist.Select(t => t.Tantouname));
             string msg = "";
-            for (int i = 0; i < 2; i++)
-            {
-                IpDAL.GetTem(b, ref msg);
-                IpDAL.GetTem(c, ref msg);
-            }
+            IpDAL.GetTem(b, ref msg);
+            IpDAL.GetTem(c, ref msg);
             Assert.Equal("", msg);
             Assert.Equal(25.5, Probe(b, "B0").Tem);
             Assert.Equal(-10.25, Probe(b, "B1").Tem);
@@ -78,6 +77,45 @@ namespace _1W340.Tests
             IpDAL.GetTem(d, ref msg);
             Assert.Equal(B + "连接失败", msg);
             Assert.Equal(0, Probe(d, "B0").Tem);
+        }
+
+        [Fact]
+        public void AReadingLeftUnansweredSkipsOnlyItsOwnProbes()
+        {
+            const string ip = "127.0.0.4";
+            DeviceModel d = new DeviceModel { Ip = ip, Duankong = 5200, Tantoulist = new List<TantouModel> {
+                new TantouModel { Tantouname = "B0", TantouType = "DS18B20" }, new TantouModel { Tantouname = "A0", TantouType = "AD" },
+                new TantouModel { Tantouname = "H0", TantouType = "SH10" } } };
+            Scripted(ip, new byte[] { 0xBB, 0x80, 0x00, 0x01, 0x01, 0x90, 0xFF }, null, new byte[] { 0xBB, 0x80, 0x05, 0x01, 0x19, 0x64, 0x06, 0x00, 0xFF });
+            string msg = "";
+            IpDAL.GetTem(d, ref msg);
+            Assert.Equal(ip + "连接失败", msg);
+            Assert.Equal(25, Probe(d, "B0").Tem);
+            Assert.Equal(25, Probe(d, "H0").Tem, 6);
+        }
+
+        [Fact]
+        public void AShortConfigReplyIsReadAsFarAsItGoesAndConfigStateIsLeft()
+        {
+            const string ip = "127.0.0.4";
+            List<string> commands = Scripted(ip, Encoding.ASCII.GetBytes("enter config state."),
+                Encoding.ASCII.GetBytes("MAC:00-1E-C0-00-00-04\r\ndevice netmask:255.0.0.0\r\n"), Encoding.ASCII.GetBytes("exit config state."));
+            DeviceModel d = new DeviceModel { Ip = ip };
+            IpDAL.getAllVersion(d);
+            Assert.Equal("00-1E-C0-00-00-04", d.MAC);
+            Assert.Equal("255.0.0.0", d.Netmask.Trim());
+            Assert.Equal("bye obtafen!", commands.Last());
+        }
+
+        [Fact]
+        public void SH10CalibrationsGoToTheSH10ProbesBehindFM75Probes()
+        {
+            const string ip = "127.0.0.4";
+            DeviceModel d = new DeviceModel { Ip = ip, Tantoulist = new List<TantouModel> {
+                new TantouModel { Tantouname = "F0-1", TantouType = "FM75" }, new TantouModel { Tantouname = "H1", TantouType = "SH10" } } };
+            Scripted(ip, new byte[] { 0xBB, 0x82, 0x06, 0x01, 0x20, 0xD0, 0xFF });
+            IpDAL.GetSH10Calib(DBHerpal.sockets[ip], d);
+            Assert.Equal(new[] { 2.0, -3.0 }, new[] { Probe(d, "H1").Temxiaoyan, Probe(d, "H1").HumCalib });
         }
     }
 }

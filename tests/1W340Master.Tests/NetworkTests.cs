@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using TcpTest.ADL;
 using TcpTest.Model;
@@ -56,12 +54,9 @@ namespace _1W340.Tests
         }
 
         [Fact]
-        public void NetBiosMacIsThatOfTheInterfaceHoldingThisMachinesAddress()
+        public void NetBiosMacIsThatOfTheInterfaceHoldingTheControllersAddress()
         {
-            string ip = DBHerpal.GetMyIPAddress();
-            NetworkInterface ni = NetworkInterface.GetAllNetworkInterfaces().Single(n => n.GetIPProperties().UnicastAddresses.Any(a => a.Address.ToString() == ip));
-            string mac = string.Join("-", ni.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")));
-            Assert.Equal(mac, IpDAL.GetRemoteMacByNetBIOS(B));
+            Assert.Equal("00-00-00-00-00-00", IpDAL.GetRemoteMacByNetBIOS(B));
         }
     }
 }

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using _1W340;
 using Device1W340;
@@ -33,6 +36,37 @@ namespace _1W340.Tests
             DeviceModel d = AddDevice.Add(ip, "Room " + ip, ref msg);
             Assert.NotNull(d);
             return d;
+        }
+
+        /// <summary>A controller at ip, connected as DBHerpal.sockets[ip], that answers the commands it gets in turn with the replies given
+        /// (null: no answer) and takes no other connection. Returns the commands, as text.</summary>
+        public static List<string> Scripted(string ip, params byte[][] replies)
+        {
+            List<string> commands = new List<string>();
+            TcpListener listener = new TcpListener(IPAddress.Parse(ip), 5200);
+            listener.Start();
+            DBHerpal.sockets[ip] = DBHerpal.GetSocket(ip, 5200);
+            Socket device = listener.AcceptSocket();
+            listener.Stop();
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    byte[] buffer = new byte[1024];
+                    foreach (byte[] reply in replies)
+                    {
+                        int n = device.Receive(buffer);
+                        lock (commands)
+                            commands.Add(Encoding.ASCII.GetString(buffer, 0, n));
+                        if (reply != null)
+                            device.Send(reply);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            return commands;
         }
 
         public static T Ctl<T>(Control form, string name) where T : Control

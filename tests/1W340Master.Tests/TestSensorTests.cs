@@ -99,13 +99,14 @@ namespace _1W340.Tests
         public void OverTemperatureControlIsSetForTheProbePickedAndCleared()
         {
             Start("device-b.txt");
-            DeviceModel d = Add(B);
+            Start("device-c.txt");
+            DeviceModel d = Add(B), fm = Add(C);
             byte[] read = { 0xBB, 0x82, 0x04 };
             using (TestSensor ts = Open(B, 0))
             {
                 ComboBox probe = Ctl<ComboBox>(ts, "cbokongzhi");
                 TextBox alarm = Ctl<TextBox>(ts, "mtbbaoj"), reset = Ctl<TextBox>(ts, "mtbchizhi");
-                foreach (var c in new[] { new { Index = 2, Type = 0, Alarm = 30.0, Reset = 28.0 }, new { Index = 1, Type = 3, Alarm = 35.5, Reset = 33.0 } })
+                foreach (var c in new[] { new { Index = 2, Type = 0, Alarm = 30.0, Reset = 28.0 }, new { Index = 2, Type = 0, Alarm = -5.0, Reset = -10.0 }, new { Index = 1, Type = 3, Alarm = 35.5, Reset = 33.0 } })
                 {
                     probe.SelectedIndex = c.Index;
                     alarm.Text = c.Alarm.ToString();
@@ -128,6 +129,10 @@ namespace _1W340.Tests
                 IpDAL.GetRelayInfo(d);
                 Assert.Null(d.Kongzhitantou);
             }
+            Assert.True(IpDAL.SetRelayInfo(fm, 2, 1, 30.5, -5.5));
+            fm.Paojintem = fm.Chizhitem = null;
+            IpDAL.GetRelayInfo(fm);
+            Assert.Equal(new double?[] { 30.5, -5.5 }, new[] { fm.Paojintem, fm.Chizhitem });
         }
 
         [Fact]
@@ -184,11 +189,17 @@ namespace _1W340.Tests
         [Fact]
         public void SH10CalibrationReadsBackAndShiftsTheNextReading()
         {
-            Start("device-b.txt");
+            Device1W340.Controller device = Start("device-b.txt");
             DeviceModel d = Add(B);
             using (TestSensor ts = Open(B, 3))
             {
                 Ctl<ComboBox>(ts, "cboSHProbeList").SelectedItem = "3";
+                foreach (string[] outOfRange in new[] { new[] { "8", "0" }, new[] { "0", "-8" } })
+                {
+                    Ctl<TextBox>(ts, "txttempcalib").Text = outOfRange[0];
+                    Ctl<TextBox>(ts, "txthumcalib").Text = outOfRange[1];
+                    Assert.Equal(new[] { "Please enter an integer between -8 to 8!" }, Click(ts, "button2"));
+                }
                 Ctl<TextBox>(ts, "txttempcalib").Text = "2";
                 Ctl<TextBox>(ts, "txthumcalib").Text = "-3";
                 Assert.Equal(new[] { "Succeed!" }, Click(ts, "button2"));
@@ -203,6 +214,14 @@ namespace _1W340.Tests
             IpDAL.GetTem(d, ref msg);
             Assert.Equal(32.25, h3.Tem, 2);
             Assert.InRange((double)h3.Hum, 59.5, 60.0);
+
+            device.Stop();
+            AddDevice.CkeckSocket(B);
+            using (TestSensor ts = Open(B, 3))
+            {
+                Ctl<ComboBox>(ts, "cboSHProbeList").SelectedItem = "3";
+                Assert.Equal(new[] { "Fail！" }, Click(ts, "button2"));
+            }
         }
 
         [Fact]
@@ -220,6 +239,11 @@ namespace _1W340.Tests
             d.Show = d.BackLight = d.Units = null;
             IpDAL.GetLCDConfigs(d);
             Assert.Equal(new int?[] { 1, 2, 1 }, new[] { d.Show, d.BackLight, d.Units });
+
+            DeviceModel five = new DeviceModel { Ip = "127.0.0.4" };
+            Scripted(five.Ip, new byte[] { 0x81, 0x55, 0x55, 0x55, 0xFF });
+            Assert.Empty(Modal(() => Assert.True(IpDAL.SetLCDConfigs(five, 1, 0, 1))));
+            Assert.Equal(new int?[] { 1, 1, 0 }, new[] { five.Show, five.BackLight, five.Units });
         }
     }
 }

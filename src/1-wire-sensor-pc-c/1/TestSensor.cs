@@ -864,7 +864,7 @@ namespace _1W340
                     index++;
                 }
             }
-            else if (tantou.Tantouname.Contains("2"))
+            else if (tantou.Tantouname.Contains("-2"))
             {
                 foreach (Model.TantouModel tt in tant2)
                 {
@@ -948,9 +948,9 @@ namespace _1W340
                 {
                     Model.DeviceModel device = IpDAL.GetDeviceModelByIp(TestIP.Text);
                     Model.TantouModel tan = GetProtById(cboFMidlist.Text);
-                    xz = GetIndex(tan, device);
-                    if (device != null)
+                    if (device != null && tan != null)
                     {
+                        xz = GetIndex(tan, device);
                         if (IpDAL.SetFMxiaozhun(device, 1, xz, type))
                         {
                             tan.Temxiaoyan = xiaozhun;
@@ -996,7 +996,7 @@ namespace _1W340
             bool b = IpDAL.RelayClear(dm);
             if (b)
             {
-                this.label14.Text = dm.Tantoulist[Convert.ToInt32(dm.Kongzhitantou)].Tantouname;
+                this.label14.Text = "Empty";
                 this.mtbbaoj.Text = "";
                 this.mtbchizhi.Text = "";
                 dm.Chizhitem = null;
@@ -1055,7 +1055,7 @@ namespace _1W340
             }
             else
             {
-                this.button2.Enabled = true;
+                this.button2.Enabled = false;
             }
         }
 
@@ -1068,7 +1068,7 @@ namespace _1W340
                 bool b1 = int.TryParse(txttempcalib.Text, out tempv);
                 int humv = 0;
                 bool b2 = int.TryParse(txthumcalib.Text, out humv);
-                if (tempv > -8 && humv < 8 && b1 != false && b2)
+                if (tempv > -8 && tempv < 8 && humv > -8 && humv < 8 && b1 != false && b2)
                 {
                     flag = true;
                 }

@@ -35,6 +35,7 @@ namespace _1W340
             Socket s = DBHerpal.GetSocket(ip, Properties.Settings.Default.Port);
             if (!s.Connected)
             {
+                s.Close();
                 msg = ip + " does not answer";
                 return null;
             }

@@ -107,7 +107,7 @@ namespace TcpTest.ADL
             bool state=true;
             byte data = Convert.ToByte(units << 3 | backline << 1 | show);
             byte[] b = { Convert.ToByte("bb", 16), Convert.ToByte("81", 16), Convert.ToByte("07", 16), Convert.ToByte("01", 16), data, Convert.ToByte("ff", 16) };
-            byte[] b1 = { Convert.ToByte("81", 16), Convert.ToByte("55"), Convert.ToByte("55", 16), Convert.ToByte("55", 16) };
+            byte[] b1 = { Convert.ToByte("81", 16), Convert.ToByte("55", 16), Convert.ToByte("55", 16), Convert.ToByte("55", 16) };
        
             Socket s = DBHerpal.sockets[device.Ip];
             s.ReceiveTimeout = 5000;
@@ -127,7 +127,7 @@ namespace TcpTest.ADL
                     }
                     if (tem.Length == 5)
                     {
-                        for (int i = 0; i < 5; i++)
+                        for (int i = 0; i < b1.Length; i++)
                         {
                             if (tem[i] != b1[i])
                             {
@@ -549,6 +549,7 @@ namespace TcpTest.ADL
                 catch (Exception)
                 {
                     bl = true;
+                    sum++;
                     continue;
 
                 }
@@ -657,7 +658,7 @@ namespace TcpTest.ADL
                               temp = ((ba1[i] * 256 + ba1[i + 1]) * 0.01 - 40) + tantou.Temxiaoyan;
                               //((数据一*256+数据二)*0.01-40)
 
-                              double humgnum = GetHUM(tantou.Tem, ba1[i + 2], ba1[i + 3]) + tantou.HumCalib;
+                              double humgnum = GetHUM(temp, ba1[i + 2], ba1[i + 3]) + tantou.HumCalib;
                               if (temp > 120)
                               {
                                   tantou.Shetemperrornum += 1;
@@ -988,7 +989,7 @@ namespace TcpTest.ADL
 
 
                     string all = version;
-                    string[] strs = all.Split('\n');
+                    string[] strs = (all + "\n\n\n\n").Split('\n');//不足五行的回复按空行读
                     string mac = strs[2];
                     string wangguan = strs[3];
                     string wmask = strs[1];
@@ -1037,11 +1038,11 @@ namespace TcpTest.ADL
 
                     //退出配置状态
                     byte[] versionpacket3 = Encoding.Default.GetBytes("bye obtafen!".ToCharArray());
-                    s.Send(versionpacket3, versionpacket3.Length, SocketFlags.None);
-                    Thread.Sleep(100);
 
                     try
                     {
+                        s.Send(versionpacket3, versionpacket3.Length, SocketFlags.None);
+                        Thread.Sleep(100);
                         tem = s.Receive(b1);
                     }
                     catch (Exception)
@@ -1848,7 +1849,7 @@ namespace TcpTest.ADL
                         for (int i = 4; i < ba.Length - 1; i += 2)
                         {
 
-                            tantou = devicemodel.Tantoulist[num];
+                            tantou = devicemodel.Tantoulist.FindAll(t => t.TantouType == "SH10")[num];
                             if (tantou.TantouType == "SH10")
                             {
                                 if (ba[i] <= 0x7F)
@@ -1947,6 +1948,10 @@ namespace TcpTest.ADL
                 {
                     bl = false;
                 }
+            }
+            else
+            {
+                bl = false;
             }
             return bl;
 
@@ -2504,9 +2509,9 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int a = 0x100 + Convert.ToSByte((double)(chizhitem / 0.0625 / 256));
+                    int a = ((int)(chizhitem / 0.0625) >> 8) & 0xFF;
                     chizhink1 = a;
-                    int b = 0x100 + Convert.ToSByte((double)(chizhitem / 0.0625 % 256));
+                    int b = (int)(chizhitem / 0.0625) & 0xFF;
                     chizhink2 = b;
                 }
                 if (paojintem > 0)
@@ -2516,8 +2521,8 @@ namespace TcpTest.ADL
                 }
                 else
                 {
-                    int a = 0x100 + Convert.ToSByte((double)(paojintem / 0.0625 % 256));
-                    int b = 0x100 + Convert.ToSByte((double)(paojintem / 0.0625 / 256));
+                    int a = (int)(paojintem / 0.0625) & 0xFF;
+                    int b = ((int)(paojintem / 0.0625) >> 8) & 0xFF;
                     paojink1 = a;
                     paojink2 = b;
                 }
@@ -2527,24 +2532,24 @@ namespace TcpTest.ADL
                 if (chizhitem > 0)
                 {
                     chizhink1 = (int)chizhitem;
-                    chizhink2 = Convert.ToInt32(((Convert.ToByte(chizhitem) >> 4) & 0xf) * 0.0625);
+                    chizhink2 = ((int)(chizhitem * 16) & 0xf) << 4;
                 }
                 else
                 {
-                    int a = 0x100 + Convert.ToSByte(chizhitem);
-                    int b = 0x100 + Convert.ToSByte(Convert.ToDouble(((a >> 4) & 0xf) * 0.0625));
+                    int a = (0x100 - (int)Math.Abs(chizhitem)) & 0xFF;
+                    int b = ((int)(Math.Abs(chizhitem) * 16) & 0xf) << 4;
                     chizhink1 = a;
                     chizhink2 = b;
                 }
                 if (paojintem > 0)
                 {
                     paojink1 = (int)paojintem;
-                    paojink2 = Convert.ToInt32(((Convert.ToByte(paojintem) >> 4) & 0xf) * 0.0625);
+                    paojink2 = ((int)(paojintem * 16) & 0xf) << 4;
                 }
                 else
                 {
-                    int a = 0x100 + Convert.ToSByte(paojintem);
-                    int b = 0x100 + Convert.ToSByte(Convert.ToDouble(((a >> 4) & 0xf) * 0.0625));
+                    int a = (0x100 - (int)Math.Abs(paojintem)) & 0xFF;
+                    int b = ((int)(Math.Abs(paojintem) * 16) & 0xf) << 4;
                     paojink1 = a;
                     paojink2 = b;
                 }
@@ -2693,13 +2698,13 @@ namespace TcpTest.ADL
                     if (a3 == (0x0))
                     {
                         //十进制的时候直接乘以0.0625
-                        devicemodel.Chizhitem = ((ba1[5] * 256 + ba1[6]) * 0.0625);
-                        devicemodel.Paojintem = ((ba1[7] * 256 + ba1[8]) * 0.0625);
+                        devicemodel.Chizhitem = ((short)(ba1[5] * 256 + ba1[6]) * 0.0625);
+                        devicemodel.Paojintem = ((short)(ba1[7] * 256 + ba1[8]) * 0.0625);
                     }
                     if (a3 == 0x2)
                     {
-                        devicemodel.Chizhitem = (ba1[5] + (((ba1[6] >> 4) & 0xf) * 0.0625));
-                        devicemodel.Paojintem = (ba1[8] + (((ba1[7] >> 4) & 0xf) * 0.0625));
+                        devicemodel.Chizhitem = ba1[5] <= 0x80 ? (ba1[5] + (((ba1[6] >> 4) & 0xf) * 0.0625)) : -(0x100 - ba1[5] + (((ba1[6] >> 4) & 0xf) * 0.0625));
+                        devicemodel.Paojintem = ba1[8] <= 0x80 ? (ba1[8] + (((ba1[7] >> 4) & 0xf) * 0.0625)) : -(0x100 - ba1[8] + (((ba1[7] >> 4) & 0xf) * 0.0625));
                     }
                     if (a3 == 0x3)
                     {
@@ -2778,7 +2783,6 @@ namespace TcpTest.ADL
             try
             {
                 string localNetPara = clientIP;
-                localNetPara = DBHerpal.GetMyIPAddress();
 
                 string allLine = "";
                 ProcessStartInfo processStartInfo = new ProcessStartInfo();
