@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.NetworkInformation;
 using System.Net.Sockets;
 
 namespace _1W340
@@ -29,24 +28,6 @@ namespace _1W340
             {
             }
             return s;
-        }
-
-        /// <summary>
-        /// 本机IPv4地址
-        /// </summary>
-        public static string GetMyIPAddress()
-        {
-            foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
-            {
-                if (ni.OperationalStatus != OperationalStatus.Up || ni.NetworkInterfaceType == NetworkInterfaceType.Loopback)
-                    continue;
-                foreach (UnicastIPAddressInformation a in ni.GetIPProperties().UnicastAddresses)
-                {
-                    if (a.Address.AddressFamily == AddressFamily.InterNetwork)
-                        return a.Address.ToString();
-                }
-            }
-            return IPAddress.Loopback.ToString();
         }
     }
 }
