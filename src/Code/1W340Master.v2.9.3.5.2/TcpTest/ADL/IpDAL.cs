@@ -647,7 +647,6 @@ namespace TcpTest.ADL
                   if (sum == 4)
                   {
                       int rrr=0;
-                      int t = 0;
                       for (int f = 0, i = 4; f < ba1[3] && i + 3 < received && rrr < slist.Count; f++, i += 4)
                       {
                           TantouModel tantou = slist[rrr];
