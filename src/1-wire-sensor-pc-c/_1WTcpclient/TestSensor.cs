@@ -524,13 +524,13 @@ namespace _1W340
         private void rbtrelay1_CheckedChanged_1(object sender, EventArgs e)
         {
             CurIP = TestIP.SelectedItem.ToString();
-                bool flage = Control_Relay_State(CurIP, 5200, SetRealy1);
+                bool flage = Control_Relay_State(CurIP, Properties.Settings.Default.Port, SetRealy1);
         }
 
         private void rbtrelay2_CheckedChanged_1(object sender, EventArgs e)
         {
             CurIP = TestIP.SelectedItem.ToString();
-                bool flage = Control_Relay_State(CurIP, 5200, SetRealy2);
+                bool flage = Control_Relay_State(CurIP, Properties.Settings.Default.Port, SetRealy2);
         }
 
         private void timer1_Tick_1(object sender, EventArgs e)
